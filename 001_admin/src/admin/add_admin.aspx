@@ -1,4 +1,4 @@
-<%@ Page Title="" Language="C#" AutoEventWireup="true" CodeFile="add_admin.aspx.cs" Inherits="admin_add_admin" %>
+<%@ Page Title="" Language="C#" AutoEventWireup="true" CodeBehind="add_admin.aspx.cs" Inherits="admin_add_admin" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 

@@ -7,6 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MySQLDriverCS;
+using AllOperations;
 
 public class admin_add_image : System.Web.UI.Page
 {

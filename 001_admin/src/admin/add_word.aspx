@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="add_word.aspx.cs" Inherits="admin_add_word" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="add_word.aspx.cs" Inherits="admin_add_word" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 

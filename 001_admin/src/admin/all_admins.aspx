@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="all_admins.aspx.cs" Inherits="admin_all_admins" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="all_admins.aspx.cs" Inherits="admin_all_admins" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 

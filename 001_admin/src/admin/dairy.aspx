@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="dairy.aspx.cs" Inherits="admin_dairy" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="dairy.aspx.cs" Inherits="admin_dairy" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 

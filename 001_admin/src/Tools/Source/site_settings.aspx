@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="site_settings.aspx.cs" Inherits="admin_site_settings" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="site_settings.aspx.cs" Inherits="admin_site_settings" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 

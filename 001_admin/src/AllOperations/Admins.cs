@@ -1,0 +1,13 @@
+using System;
+
+namespace AllOperations
+{
+    // Session["Admins"] içinde tutulan giriş yapmış yönetici
+    [Serializable]
+    public class Admins
+    {
+        public string yonetici_no;
+        public string yonetici_adi;
+        public string yonetici_sifresi;
+    }
+}

@@ -1,0 +1,4 @@
+public partial class admin_all_admins
+{
+    protected global::System.Web.UI.WebControls.GridView GridView1;
+}

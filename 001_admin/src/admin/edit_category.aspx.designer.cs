@@ -1,0 +1,4 @@
+public partial class admin_edit_category
+{
+    protected global::System.Web.UI.WebControls.TextBox TextBox1;
+}

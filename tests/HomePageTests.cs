@@ -1,0 +1,19 @@
+using System.Threading.Tasks;
+using Xunit;
+
+public class HomePageTests
+{
+    [Fact]
+    public async Task HomePageShowsStatisticsFromTheDatabase()
+    {
+        Site.Sql("insert into category (category_name,category_sorting) values ('İstatistik',99);" +
+                 "insert into photos (photo_url,photo_title,photo_text,photo_date,photo_user,photo_category_no) values ('s.png','Sayım','metin','01.12.2026','yonetici',last_insert_id());");
+        var photos = Site.Sql("select max(photo_no) from photos");
+        var categories = Site.Sql("select max(category_no) from category");
+
+        var html = await new Site().Get("default.aspx");
+
+        Assert.Contains("Sitede " + photos + " tane resim", html);
+        Assert.Contains(categories + " tane kategori bulunmaktadır", html);
+    }
+}
