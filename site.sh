@@ -73,7 +73,7 @@ CONF
     mkdir -p "$RUN_DIR/tmp"
     fastcgi-mono-server4 --applications=/:"$SITE" --socket=tcp:127.0.0.1:"$FCGI_PORT" >"$RUN_DIR/fastcgi.log" 2>&1 &
     echo $! >"$RUN_DIR/fastcgi.pid"
-    nginx -c "$RUN_DIR/nginx.conf" -g 'daemon off;' &
+    nginx -c "$RUN_DIR/nginx.conf" -g 'daemon off;' >"$RUN_DIR/nginx.log" 2>&1 &
     for _ in $(seq 120); do
         curl -s -o /dev/null -m 60 "http://127.0.0.1:$PORT/default.aspx" && break
         sleep 1

@@ -28,15 +28,16 @@ public class Site
         return await Read(await http.GetAsync(path));
     }
 
-    // Posts the form of the page just fetched, as the button named would.
-    public async Task<string> Post(string button, Dictionary<string, string> fields, string fileField = null, string fileName = null, byte[] file = null)
+    // Posts the form of the page just fetched, as the button named (if any) would.
+    public async Task<string> Post(Dictionary<string, string> fields, string button = null, string fileField = null, string fileName = null, byte[] file = null)
     {
         var form = new MultipartFormDataContent();
         foreach (Match m in Regex.Matches(Html, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
             form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
         foreach (var f in fields)
             form.Add(new StringContent(f.Value), f.Key);
-        form.Add(new StringContent(Regex.Match(Html, "name=\"" + button + "\" value=\"([^\"]*)\"").Groups[1].Value), button);
+        if (button != null)
+            form.Add(new StringContent(Regex.Match(Html, "name=\"" + Regex.Escape(button) + "\" value=\"([^\"]*)\"").Groups[1].Value), button);
         if (file != null)
         {
             var content = new ByteArrayContent(file);

@@ -30,7 +30,7 @@
                     <td style="width: 17px; text-align: center">
                     </td>
                     <td>
-                        &nbsp; &nbsp;<asp:Label ID="lbl_rtc" runat="server"></asp:Label><asp:Label ID="lbl_text" runat="server" Text="Label"></asp:Label><asp:GridView ID="gv_menu" runat="server" AllowPaging="True" AutoGenerateColumns="False" BorderStyle="None" GridLines="None" PageSize="9" ShowHeader="False" OnPageIndexChanging="gv_menu_PageIndexChanging">
+                        &nbsp; &nbsp;<asp:Label ID="lbl_rtc" runat="server"></asp:Label><asp:Label ID="lbl_text" runat="server"></asp:Label><asp:GridView ID="gv_menu" runat="server" AllowPaging="True" AutoGenerateColumns="False" BorderStyle="None" GridLines="None" PageSize="9" ShowHeader="False" OnPageIndexChanging="gv_menu_PageIndexChanging">
             <Columns>
             <asp:TemplateField>
                 <ItemTemplate>
