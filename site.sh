@@ -85,7 +85,7 @@ start() {
     dotnet build "$TOP/PhotoV2.csproj" -nologo -v q
     mkdir -p "$RUN_DIR"
     # the site is served from the run's own folder, its web.config pointed at the run's database
-    rm -rf "$SITE" && cp -r "$TOP/site" "$SITE" && rm -rf "$SITE/bin" && ln -s "$TOP/site/bin" "$SITE/bin"
+    rm -rf "$SITE" && cp -r "$TOP/site" "$SITE"
     sed -i "s/Port=[0-9]*;/Port=$DB_PORT;/" "$SITE/web.config"
     start_db
     start_web

@@ -42,7 +42,8 @@ public partial class admin_add_category : System.Web.UI.Page
                 commandnum.Connection = connectnum;
                 commandnum.CommandType = CommandType.Text;
                 commandnum.CommandText = SQLnum;
-                int ct = Convert.ToInt32(commandnum.ExecuteScalar());
+                // the sorting starts at 11, as the up and down moves of all_categories.aspx.cs expect
+                int ct = Math.Max(10, Convert.ToInt32(commandnum.ExecuteScalar()));
 
                 // Then execute the add category query
                 SQL = "insert into category (category_name,category_sorting) Values (@prmname,@prmsort)";
