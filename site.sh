@@ -75,7 +75,7 @@ CONF
     echo $! >"$RUN_DIR/fastcgi.pid"
     nginx -c "$RUN_DIR/nginx.conf" -g 'daemon off;' >"$RUN_DIR/nginx.log" 2>&1 &
     for _ in $(seq 120); do
-        curl -s -o /dev/null -m 60 "http://127.0.0.1:$PORT/default.aspx" && break
+        curl -sf -o /dev/null -m 60 "http://127.0.0.1:$PORT/default.aspx" && break
         sleep 1
     done
 }

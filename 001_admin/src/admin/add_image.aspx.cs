@@ -60,7 +60,7 @@ public class admin_add_image : System.Web.UI.Page
                 if (DropDownList1.SelectedItem.Value != "0")
                 {
 
-                    fu_image.SaveAs(Server.MapPath("../photos/") + "\\" + dosyaadi + fu_image.FileName);
+                    fu_image.SaveAs(Server.MapPath("../Photos/") + dosyaadi + fu_image.FileName);
 
                     sql = "insert into photos (photo_url,photo_title,photo_text,photo_date,photo_user,photo_category_no) Values (@prmphoto_url,@prmphoto_title,@prmphoto_text,@prmphoto_date,@prmphoto_user,@prmid)";
 

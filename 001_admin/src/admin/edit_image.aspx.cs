@@ -23,10 +23,9 @@ public partial class admin_edit_image : System.Web.UI.Page
         string no = Request.QueryString["no"];
         if (!IsPostBack)
         {
-
+            get_category();
             get_image(Convert.ToInt32(no));
         }
-        get_category();
 
         TextBox2.Text = TextBox2.Text.Replace("<br>", "\n");
     }

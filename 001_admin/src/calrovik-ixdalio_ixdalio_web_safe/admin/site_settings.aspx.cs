@@ -91,7 +91,7 @@ public partial class admin_site_settings : System.Web.UI.Page
             {
                 if (IsImageUpload())
                 {
-                    FileUpload1.SaveAs(Server.MapPath("../images/") + "\\" + shahmeri + FileUpload1.FileName);
+                    FileUpload1.SaveAs(Server.MapPath("../images/") + shahmeri + FileUpload1.FileName);
                 }
 
             }
