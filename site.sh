@@ -57,6 +57,7 @@ http {
     uwsgi_temp_path $RUN_DIR/tmp/uwsgi;
     scgi_temp_path $RUN_DIR/tmp/scgi;
     client_max_body_size 20m;
+    charset utf-8;
     server {
         listen 127.0.0.1:$PORT;
         root $SITE;

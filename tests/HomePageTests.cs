@@ -11,8 +11,10 @@ public class HomePageTests
         var photos = Site.Sql("select max(photo_no) from photos");
         var categories = Site.Sql("select max(category_no) from category");
 
-        var html = await new Site().Get("default.aspx");
+        var site = new Site();
+        var html = await site.Get("default.aspx");
 
+        Assert.Equal("utf-8", site.Charset);
         Assert.Contains("Sitede " + photos + " tane resim", html);
         Assert.Contains(categories + " tane kategori bulunmaktadır", html);
     }

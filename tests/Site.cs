@@ -16,6 +16,7 @@ public class Site
     readonly HttpClient http;
     public string Html;
     public Uri Url;
+    public string Charset;
 
     public Site()
     {
@@ -52,6 +53,7 @@ public class Site
     {
         Assert.Equal(HttpStatusCode.OK, response.StatusCode);
         Url = response.RequestMessage.RequestUri;
+        Charset = response.Content.Headers.ContentType?.CharSet;
         return Html = await response.Content.ReadAsStringAsync();
     }
 
