@@ -61,7 +61,6 @@ http {
     server {
         listen 127.0.0.1:$PORT;
         root $SITE;
-        index default.aspx;
         location / {
             fastcgi_pass 127.0.0.1:$FCGI_PORT;
             include /etc/nginx/fastcgi_params;

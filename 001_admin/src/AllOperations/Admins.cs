@@ -1,9 +1,6 @@
-using System;
-
 namespace AllOperations
 {
     // Session["Admins"] içinde tutulan giriş yapmış yönetici
-    [Serializable]
     public class Admins
     {
         public string yonetici_no;
