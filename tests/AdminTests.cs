@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Net;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -67,9 +69,9 @@ public class AdminTests
 
         var html = await site.Get("admin/all_admins.aspx");
         Assert.Contains("<a href=\"edit_admin.aspx?no=" + no + "\">silinecek</a>", html);
-        Assert.Contains("all_admins.aspx?action=delete&amp;no=" + no + "\"", html);
+        Assert.Contains("all_admins.aspx?action=delete&amp;no=" + no + "&amp;key=", html);
 
-        html = await site.Get("admin/all_admins.aspx?action=delete&no=" + no);
+        html = await site.Get("admin/" + WebUtility.HtmlDecode(Regex.Match(html, "all_admins.aspx\\?action=delete&amp;no=" + no + "&amp;key=\\w+").Value));
         Assert.Equal("0", Site.Sql("select count(*) from yoneticiler where yonetici_no=" + no));
         Assert.DoesNotContain(">silinecek</a>", html);
     }
@@ -103,5 +105,9 @@ public class AdminTests
 
         Assert.EndsWith("/admin/all_admins.aspx", site.Url.ToString());
         Assert.Equal("kendisi2\tYeni Ad\tparola2", Site.Sql("select yonetici_adi,yonetici_soyadi,yonetici_sifresi from yoneticiler where yonetici_no=" + no));
+        var category = ContentAdminTests.Category("Kendi");
+        await ContentAdminTests.AddPhoto(site, category, ContentAdminTests.Png);
+        Site.Sql("delete from category where category_no=" + category);
+        Assert.Equal("kendisi2", Site.Sql("select photo_user from photos order by photo_no desc limit 1"));
     }
 }

@@ -19,7 +19,8 @@ public class CategoryTests
 
     static async Task<string> Order(Site site, string action = null, string name = null)
     {
-        var html = await site.Get("admin/all_categories.aspx" + (action == null ? "" : "?action=" + action + "&no=" + No(name)));
+        var key = Regex.Match(await site.Get("admin/all_categories.aspx"), "key=(\\w+)").Groups[1].Value;
+        var html = await site.Get("admin/all_categories.aspx" + (action == null ? "" : "?action=" + action + "&no=" + No(name) + "&key=" + key));
         return string.Join(" ", Regex.Matches(html, "edit_category.aspx\\?no=\\d+\">([^<]*)<").Select(m => m.Groups[1].Value));
     }
 

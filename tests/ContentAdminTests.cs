@@ -1,12 +1,14 @@
 using System.Collections.Generic;
+using System.Net;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 
 public class ContentAdminTests
 {
-    static readonly byte[] Png = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 1, 2, 3 };
+    public static readonly byte[] Png = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 1, 2, 3 };
 
-    static string Category(string name)
+    public static string Category(string name)
     {
         return Site.Sql("insert into category (category_name,category_sorting) values ('" + name + "',0); select last_insert_id();");
     }
@@ -17,11 +19,11 @@ public class ContentAdminTests
             title + "','bir<br>iki','05.12.2026','yonetici'," + category + "); select last_insert_id();");
     }
 
-    static async Task<string> AddPhoto(Site site, string category, byte[] file)
+    public static async Task<string> AddPhoto(Site site, string category, byte[] file, string fileName = "kedi.png")
     {
         await site.Get("admin/add_image.aspx");
         var fields = new Dictionary<string, string> { ["TextBox1"] = "Kedi", ["TextBox2"] = "satır bir\nsatır iki", ["DropDownList1"] = category };
-        return await site.Post(fields, "Button1", "fu_image", "kedi.png", file);
+        return await site.Post(fields, "Button1", "fu_image", fileName, file);
     }
 
     [Fact]
@@ -32,6 +34,8 @@ public class ContentAdminTests
 
         Assert.Contains("Resim upload ediniz", await AddPhoto(site, category, null));
         Assert.Contains("Bir Kategori Seçiniz", await AddPhoto(site, "0", Png));
+        Assert.Contains("Resim upload ediniz", await AddPhoto(site, category, Png, "sayfa.aspx"));
+        Assert.Equal("0", Site.Sql("select count(*) from photos where photo_url like '%sayfa.aspx'"));
 
         await AddPhoto(site, category, Png);
         Assert.EndsWith("/admin/all_images.aspx", site.Url.ToString());
@@ -54,7 +58,7 @@ public class ContentAdminTests
         Assert.Contains("<a href=\"edit_image.aspx?no=" + no + "\">Listelenen</a>", html);
         Assert.Contains(">Liste<", html);
 
-        await site.Get("admin/all_images.aspx?action=delete&no=" + no);
+        await site.Get("admin/" + WebUtility.HtmlDecode(Regex.Match(html, "all_images.aspx\\?action=delete&amp;no=" + no + "&amp;key=\\w+").Value));
         Assert.Equal("0", Site.Sql("select count(*) from photos where photo_no=" + no));
     }
 
@@ -68,7 +72,7 @@ public class ContentAdminTests
         var html = await site.Get("admin/edit_image.aspx?no=" + no);
         Assert.Contains("value=\"Duzenlenecek\"", html);
         Assert.Contains("bir\niki</textarea>", html.Replace("\r", ""));
-        Assert.Contains("<img src=../Photos/x.png", html);
+        Assert.Contains("<img src=\"../Photos/x.png\"", html);
 
         Assert.Contains("Başlığı ve açıklamayı boş bırakamazsınız",
             await site.Post(new Dictionary<string, string> { ["TextBox1"] = "", ["TextBox2"] = "metin", ["DropDownList1"] = other }, "Button1"));
@@ -104,6 +108,9 @@ public class ContentAdminTests
         Assert.Contains("<img src=../images/" + row[3], html);
         await new Site().Get("images/" + row[3]);
 
+        fields["TextBox2"] = "Galeri 2";
+        await site.Post(fields, "Button1");
+        Assert.Equal("Galeri 2\t" + row[3], Site.Sql("select site_title,site_logo from site where site_no=1"));
         html = await site.Post(fields, "Button2");
         Assert.Equal("", Site.Sql("select site_logo from site where site_no=1"));
         Assert.Contains("type=\"file\" name=\"FileUpload1\"", html);

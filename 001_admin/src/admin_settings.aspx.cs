@@ -103,8 +103,8 @@ using AllOperations;
             }
                
 
-            catch
-            { }
+            catch (Exception ex)
+            { Label1.Text = ex.Message; }
             finally
             {
                 if (conn != null && conn.State == ConnectionState.Open) conn.Dispose ();
@@ -184,7 +184,7 @@ using AllOperations;
                         if (TextBox3.Text == TextBox4.Text)
                         {
 
-                            if (TextBox1.Text != "" || TextBox2.Text != "" || TextBox3.Text != "" || TextBox4.Text != "")
+                            if (TextBox1.Text != "" && TextBox2.Text != "" && TextBox3.Text != "" && TextBox4.Text != "")
                             {
     
                             if (TextBox1.Text.Length >= 5)
@@ -230,6 +230,7 @@ using AllOperations;
                         cmd.Parameters.AddRange(prams);
                         cmd.CommandType = CommandType.Text;
                         cmd.ExecuteNonQuery();
+                        a.yonetici_adi = TextBox1.Text;
 
                         Response.Redirect("all_admins.aspx");
 
@@ -275,10 +276,9 @@ using AllOperations;
             }
                 
              
-            catch
+            catch (Exception ex)
             {
-
-                
+                Label1.Text = ex.Message;
             }
 
             finally

@@ -20,6 +20,16 @@ public class GridViewBind
         return "<a href=\"" + href + "\">" + text + "</a>";
     }
 
+    // silme bağlantılarının oturuma özgü anahtarı: sayfa, bağlantıdaki anahtar bununla aynıysa siler
+    public static string key()
+    {
+        if (HttpContext.Current.Session["key"] == null)
+        {
+            HttpContext.Current.Session["key"] = Guid.NewGuid().ToString("N");
+        }
+        return (string)HttpContext.Current.Session["key"];
+    }
+
     //=========site================
     public static string image(object item)
     {
@@ -65,7 +75,7 @@ public class GridViewBind
 
     public static string admin_get_admin_delete(object item)
     {
-        return link("all_admins.aspx?action=delete&amp;no=" + field(item, "yonetici_no"), "Sil");
+        return link("all_admins.aspx?action=delete&amp;no=" + field(item, "yonetici_no") + "&amp;key=" + key(), "Sil");
     }
 
     public static string admin_get_category_name(object item)
@@ -85,7 +95,7 @@ public class GridViewBind
 
     public static string admin_get_category_delete(object item)
     {
-        return link("all_categories.aspx?action=delete&amp;no=" + field(item, "category_no"), "Sil");
+        return link("all_categories.aspx?action=delete&amp;no=" + field(item, "category_no") + "&amp;key=" + key(), "Sil");
     }
 
     public static string admin_get_image_title(object item)
@@ -100,6 +110,6 @@ public class GridViewBind
 
     public static string admin_get_image_delete(object item)
     {
-        return link("all_images.aspx?action=delete&amp;no=" + field(item, "photo_no"), "Sil");
+        return link("all_images.aspx?action=delete&amp;no=" + field(item, "photo_no") + "&amp;key=" + key(), "Sil");
     }
 }

@@ -43,7 +43,7 @@ public partial class admin_add_admin : System.Web.UI.Page
         else if (Label1.Text=="")
         {
             MySqlConnection MyConnection = new MySqlConnection(ConfigurationManager.ConnectionStrings["connSrv"].ConnectionString);
-            string cmdString = "select * from admin where username=@username and user=@user";
+            string cmdString = "select * from admin where username=@username";
             MySqlCommand MyCommand = new MySqlCommand(cmdString, MyConnection);
             MyCommand.Parameters.AddWithValue("@username", TextBox2.Text);
             MyCommand.Parameters.AddWithValue("@user", TextBox1.Text);

@@ -112,8 +112,9 @@ public partial class admin_add_admin : System.Web.UI.Page
 
         }
 
-        catch
+        catch (Exception ex)
         {
+            Label1.Text = ex.Message;
         }
 
         finally

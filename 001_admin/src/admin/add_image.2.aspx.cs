@@ -44,7 +44,7 @@ public partial class admin_add_image : System.Web.UI.Page
     protected void Button1_Click(object sender, EventArgs e)
     {
         Label1.Text = "";
-        if ((fu_image.PostedFile != null) && (fu_image.PostedFile.ContentLength > 0))
+        if ((fu_image.PostedFile != null) && (fu_image.PostedFile.ContentLength > 0) && IsImageUpload())
         {
          
             FileInfo fileInfo = new FileInfo(fu_image.FileName);
@@ -82,8 +82,10 @@ public partial class admin_add_image : System.Web.UI.Page
             MyConnection.Close();
 
             MyConnection = new MySqlConnection(ConfigurationManager.ConnectionStrings["connSrv"].ConnectionString);
-            cmdString = "update image set img_name='" + imagename + "' where iid=" + kytannero;
+            cmdString = "update image set img_name=@img_name where iid=@iid";
             MyCommand = new MySqlCommand(cmdString, MyConnection);
+            MyCommand.Parameters.AddWithValue("@img_name", imagename);
+            MyCommand.Parameters.AddWithValue("@iid", kytannero);
             MyConnection.Open();
             MyCommand.ExecuteNonQuery();
             MyConnection.Close();
@@ -122,7 +124,7 @@ public partial class admin_add_image : System.Web.UI.Page
             {
                 if ((imgOriginal2.Width <= NewWidth) || (imgOriginal2.Height <= NewHeight))
                 {
-                    Label1.Text += "Original Image smaller then your image";
+                    Label1.Text += "Original Image smaller then your image<br>";
                 }else
                 {
 
@@ -148,7 +150,15 @@ public partial class admin_add_image : System.Web.UI.Page
                 }
             }
 
-            Label1.Text = "Resim Başarı İle Yüklendi";
+            Label1.Text += "Resim Başarı İle Yüklendi";
         }
+    }
+    private bool IsImageUpload()
+    {
+        string type = fu_image.PostedFile.ContentType;
+        string ext = Path.GetExtension(fu_image.FileName).ToLowerInvariant();
+        bool typeOk = type == "image/jpeg" || type == "image/jpg" || type == "image/gif" || type == "image/png";
+        bool extOk = ext == ".jpg" || ext == ".jpeg" || ext == ".gif" || ext == ".png";
+        return typeOk && extOk;
     }
 }

@@ -55,7 +55,7 @@ public class admin_add_image : System.Web.UI.Page
         Label1.Text = "";
         try
         {
-            if (fu_image.HasFile == true)
+            if (fu_image.HasFile == true && IsImageUpload())
             {
                 if (DropDownList1.SelectedItem.Value != "0")
                 {
@@ -110,9 +110,9 @@ public class admin_add_image : System.Web.UI.Page
                 Label1.Text = "Resim upload ediniz";
             }
         }
-        catch
+        catch (Exception ex)
         {
-          
+            Label1.Text = ex.Message;
         }
         finally
         {
@@ -179,5 +179,13 @@ public class admin_add_image : System.Web.UI.Page
 
 
     }
-    
+
+    private bool IsImageUpload()
+    {
+        string type = fu_image.PostedFile.ContentType;
+        string ext = System.IO.Path.GetExtension(fu_image.FileName).ToLowerInvariant();
+        bool typeOk = type == "image/jpeg" || type == "image/jpg" || type == "image/gif" || type == "image/png";
+        bool extOk = ext == ".jpg" || ext == ".jpeg" || ext == ".gif" || ext == ".png";
+        return typeOk && extOk;
+    }
 }

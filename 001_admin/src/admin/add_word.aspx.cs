@@ -95,7 +95,7 @@ public partial class admin_add_word : System.Web.UI.Page
 
         }
 
-        catch { }
+        catch (Exception ex) { Label1.Text = ex.Message; }
         finally
         {
             if ((objConn != null) && (objConn.State == ConnectionState.Open))

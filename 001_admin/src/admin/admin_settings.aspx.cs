@@ -48,6 +48,7 @@ public partial class admin_admin_settings : MsListv2.PageBase
             try
             {
                 DB.updateData(strSql);
+                Session["adminName"] = TextBox1.Text;
                 Response.Redirect("admin_settings.aspx");
             }
             catch (DbException ex)

@@ -23,7 +23,7 @@ public partial class admin_all_admins : System.Web.UI.Page
             GridView1.DataSource = get_admins();
             GridView1.DataBind();
 
-            if (Request.QueryString["action"] == "delete")
+            if (Request.QueryString["action"] == "delete" && Request.QueryString["key"] == GridViewBind.key())
             {
                 admin_delete();
             }

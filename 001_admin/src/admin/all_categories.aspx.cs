@@ -28,7 +28,7 @@ public partial class admin_all_categories : System.Web.UI.Page
         {
             category_up();
         }
-        if (Request.QueryString["action"] == "delete")
+        if (Request.QueryString["action"] == "delete" && Request.QueryString["key"] == GridViewBind.key())
         {
             category_delete();
         }

@@ -62,10 +62,9 @@ public partial class admin_edit_admin : System.Web.UI.Page
                 TextBox1.Text = dr["yonetici_adi"].ToString();                
             }
         }
-        catch
+        catch (Exception ex)
         {
-
-
+            Label1.Text = ex.Message;
         }
         finally
         {
@@ -117,9 +116,9 @@ public partial class admin_edit_admin : System.Web.UI.Page
                 Response.Redirect(Request.Url.AbsoluteUri);
 
         }
-        catch
+        catch (Exception ex)
         {
-
+            Label1.Text = ex.Message;
         }
 
         finally

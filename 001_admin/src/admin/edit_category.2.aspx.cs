@@ -16,8 +16,10 @@ using MySQLDriverCS;
 
         protected void Page_Load(object sender, EventArgs e)
         {
-
-            
+            if (Session["Admins"] == null)
+            {
+                Response.Redirect("default.aspx");
+            }
             
             String category = Request.QueryString["cat_name"];
 

@@ -21,7 +21,10 @@ using MySQLDriverCS;
 
     protected void Page_Load(object sender, EventArgs e)
     {
-
+        if (Session["Admins"] == null)
+        {
+            Response.Redirect("default.aspx");
+        }
         
         String Image = Request.QueryString["img_name"];
 
@@ -183,6 +186,8 @@ using MySQLDriverCS;
                     
                    
                 }
+                dr2.Close();
+                cmd2.Dispose();
                     
               
                  

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-
+using System.Web;
 using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -61,7 +61,7 @@ public partial class admin_edit_image : System.Web.UI.Page
                 TextBox1.Text = dr["photo_title"].ToString();
                 TextBox2.Text = dr["photo_text"].ToString();
                 TextBox2.Text = TextBox2.Text.Replace("<br>", "\n");
-                lbl_image.Text = "<img src=../Photos/" + dr["photo_url"] + " width=245 height=245 border=0 />";
+                lbl_image.Text = "<img src=\"../Photos/" + HttpUtility.HtmlEncode(dr["photo_url"].ToString()) + "\" width=245 height=245 border=0 />";
                 if (degisken != "" || degisken != null)
                 {
                     DropDownList1.SelectedValue = dr["category_no"].ToString();
@@ -70,9 +70,9 @@ public partial class admin_edit_image : System.Web.UI.Page
             }
 
         }
-        catch
+        catch (Exception ex)
         {
-
+            Label1.Text = ex.Message;
         }
         finally
         {
@@ -117,10 +117,9 @@ public partial class admin_edit_image : System.Web.UI.Page
             DropDownList1.DataValueField = "category_no";
             DropDownList1.DataBind();
         }
-        catch
+        catch (Exception ex)
         {
-
-
+            Label1.Text = ex.Message;
         }
         finally
         {
@@ -184,9 +183,9 @@ public partial class admin_edit_image : System.Web.UI.Page
             }
             TextBox2.Text = TextBox2.Text.Replace("<br>", "\n");
         }
-        catch
+        catch (Exception ex)
         {
-
+            Label1.Text = ex.Message;
         }
 
         finally

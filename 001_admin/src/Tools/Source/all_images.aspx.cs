@@ -19,7 +19,7 @@ public partial class admin_all_images : System.Web.UI.Page
         }
         GridView1.DataSource = get_images();
         GridView1.DataBind();
-        if (Request.QueryString["action"] == "delete")
+        if (Request.QueryString["action"] == "delete" && Request.QueryString["key"] == GridViewBind.key())
         {
             image_delete();
         }

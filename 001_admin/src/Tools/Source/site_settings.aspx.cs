@@ -164,17 +164,19 @@ public partial class admin_site_settings : System.Web.UI.Page
         }
         else
         {
-            if (FileUpload1.HasFile)
+            if (FileUpload1.HasFile && IsImageUpload())
             {
                 Label1.Text = "";
                 try
                 {
-                    FileUpload1.SaveAs(Server.MapPath("~/images/") + FileUpload1.FileName);
-                    set_controls(true, TextBox1.Text, TextBox2.Text, TextBox3.Text, "../images/" + FileUpload1.FileName);
+                    string logo = DateTime.Now.Ticks + "_" + FileUpload1.FileName;
+                    FileUpload1.SaveAs(Server.MapPath("~/images/") + logo);
+                    set_controls(true, TextBox1.Text, TextBox2.Text, TextBox3.Text, "../images/" + logo);
                     Response.Redirect("site_settings.aspx");
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Label1.Text = ex.Message;
                 }
             }
             else
@@ -182,5 +184,13 @@ public partial class admin_site_settings : System.Web.UI.Page
                 Label1.Text = "YÜKLENECEK LOGO SEÇİLMEMİŞ";
             }
         }
+    }
+    private bool IsImageUpload()
+    {
+        string type = FileUpload1.PostedFile.ContentType;
+        string ext = System.IO.Path.GetExtension(FileUpload1.FileName).ToLowerInvariant();
+        bool typeOk = type == "image/jpeg" || type == "image/jpg" || type == "image/gif" || type == "image/png";
+        bool extOk = ext == ".jpg" || ext == ".jpeg" || ext == ".gif" || ext == ".png";
+        return typeOk && extOk;
     }
 }

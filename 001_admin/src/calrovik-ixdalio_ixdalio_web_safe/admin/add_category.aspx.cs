@@ -72,7 +72,7 @@ public partial class admin_add_category : System.Web.UI.Page
                 Label1.Text = "Kutucuğu doldurunuz.";
             }
         }
-        catch (Exception ex) { }
+        catch (Exception ex) { Label1.Text = ex.Message; }
         finally
         {
             if ((conn != null) && (conn.State == ConnectionState.Open)) conn.Dispose();

@@ -65,7 +65,7 @@ public partial class admin_site_settings : System.Web.UI.Page
 
             }
         }
-        catch (Exception ex) { }
+        catch (Exception ex) { Label1.Text = ex.Message; }
         finally
         {
             if ((conn != null) && (conn.State == ConnectionState.Open)) conn.Dispose();
@@ -95,7 +95,7 @@ public partial class admin_site_settings : System.Web.UI.Page
                 }
 
             }
-            SQL = "update site set site_url=@prmurl,site_title=@prmtitle,site_logo=@prmlogo,site_code=@prmcode where site_no=1";
+            SQL = "update site set site_url=@prmurl,site_title=@prmtitle,site_logo=coalesce(@prmlogo,site_logo),site_code=@prmcode where site_no=1";
             parameters = new MySQLParameter[4];
 
             parameters[0] = new MySQLParameter("@prmurl", DbType.String);
@@ -114,7 +114,7 @@ public partial class admin_site_settings : System.Web.UI.Page
             }
             else
             {
-                parameters[2].Value = "";
+                parameters[2].Value = null;
             }
 
             parameters[3] = new MySQLParameter("@prmcode", DbType.String);
@@ -132,7 +132,7 @@ public partial class admin_site_settings : System.Web.UI.Page
 
             Response.Redirect(Request.Url.AbsoluteUri);
         }
-        catch (Exception ex) { }
+        catch (Exception ex) { Label1.Text = ex.Message; }
         finally
         {
             if ((conn != null) && (conn.State == ConnectionState.Open)) conn.Dispose();
@@ -175,7 +175,7 @@ public partial class admin_site_settings : System.Web.UI.Page
 
             Response.Redirect(Request.Url.AbsoluteUri);
         }
-        catch (Exception ex) { }
+        catch (Exception ex) { Label1.Text = ex.Message; }
         finally
         {
             if ((conn != null) && (conn.State == ConnectionState.Open)) conn.Dispose();
