@@ -44,7 +44,7 @@ public class ContentAdminTests
         Assert.Equal("yonetici", row[3]);
         Assert.EndsWith("kedi.png", row[1]);
         await new Site().Get("Photos/" + row[1]);
-        Assert.Contains("<img src=Photos/" + row[1], await new Site().Get("view.aspx?photo=" + row[0]));
+        Assert.Contains("<img src=\"Photos/" + row[1] + "\"", await new Site().Get("view.aspx?photo=" + row[0]));
     }
 
     [Fact]

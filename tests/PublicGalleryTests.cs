@@ -29,6 +29,7 @@ public class PublicGalleryTests
     {
         var category = Category("Gezi");
         for (int i = 1; i <= 5; i++) Photo(category, "Gezi" + i, 900000 + i);
+        Site.Sql("update photos set photo_text='Gezi<br>1 < 2' where photo_title='Gezi5'");
         var site = new Site();
 
         var html = await site.Get("default.aspx");
@@ -36,6 +37,7 @@ public class PublicGalleryTests
         Assert.Equal(new[] { "Gezi5", "Gezi4", "Gezi3", "Gezi2" }, Titles(html));
         Assert.Contains("href=\"default.aspx?photo_category=" + category + "\">Gezi</a>", html);
         Assert.Contains("<a href=\"view.aspx?photo=", html);
+        Assert.Contains(">Gezi<br>1 &lt; 2</span>", html);
         html = await site.Post(new Dictionary<string, string> { ["gv_image$ctl01$ctl01.x"] = "1", ["gv_image$ctl01$ctl01.y"] = "1" });
         Assert.Equal("Gezi1", Titles(html)[0]);
     }
@@ -57,17 +59,20 @@ public class PublicGalleryTests
     [Fact]
     public async Task PhotoPageShowsThePhotoAndCountsTheVisit()
     {
-        var category = Category("Orman");
-        var photo = Photo(category, "Çam", 7);
+        var category = Category("Orman & Su");
+        var photo = Photo(category, "Çam & Ladin", 1000000000);
+        Site.Sql("update photos set photo_text='Metni<br>1 < 2' where photo_no=" + photo);
         var site = new Site();
 
         var html = await site.Get("view.aspx?photo=" + photo);
+        Assert.Equal("1000000001", Site.Sql("select photo_click from photos where photo_no=" + photo));
+        Site.Sql("update photos set photo_click=0 where photo_no=" + photo);
 
-        Assert.Contains("<img src=Photos/Çam.png", html);
-        Assert.Contains("<b>Çam</b>", html);
-        Assert.Contains("Metni Çam", html);
-        Assert.Contains("<a href=default.aspx?photo_category=" + category + ">Orman</a>", html);
-        Assert.Equal("8", Site.Sql("select photo_click from photos where photo_no=" + photo));
+        Assert.Contains("<img src=\"Photos/&#199;am &amp; Ladin.png\"", html);
+        Assert.Contains("<b>&#199;am &amp; Ladin</b>", html);
+        Assert.Contains("Metni<br>1 &lt; 2", html);
+        Assert.Contains("<a href=default.aspx?photo_category=" + category + ">Orman &amp; Su</a>", html);
+        Assert.Contains(">&#199;am &amp; Ladin</a> başlıklı resim", html);
         Assert.Contains("title=\"Resmi Oyla\"", html);
 
         await site.Get("view.aspx?photo=99999999");
@@ -81,6 +86,9 @@ public class PublicGalleryTests
     {
         var photo = Photo(Category("Oylama"), "Oy", 0);
         var site = new Site();
+
+        await site.Get("view.aspx?photo=" + photo + "&vote=100000");
+        Assert.Equal("0\t0", Site.Sql("select photo_rate,photo_rate_click from photos where photo_no=" + photo));
 
         var html = await site.Get("view.aspx?photo=" + photo + "&vote=60");
         Assert.Equal("60\t1", Site.Sql("select photo_rate,photo_rate_click from photos where photo_no=" + photo));

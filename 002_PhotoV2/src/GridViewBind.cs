@@ -34,7 +34,7 @@ public class GridViewBind
     public static string image(object item)
     {
         return link("view.aspx?photo=" + field(item, "photo_no"),
-            "<img src=\"Photos/" + field(item, "photo_url") + "\" width=\"100\" height=\"100\" border=\"0\" />");
+            "<img src=\"Photos/" + encoded(item, "photo_url") + "\" width=\"100\" height=\"100\" border=\"0\" />");
     }
 
     public static string title(object item)
@@ -44,7 +44,7 @@ public class GridViewBind
 
     public static string text(object item)
     {
-        return field(item, "photo_text");
+        return encoded(item, "photo_text").Replace("&lt;br&gt;", "<br>");
     }
 
     public static string date(object item)

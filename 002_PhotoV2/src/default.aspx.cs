@@ -96,7 +96,8 @@ public partial class _Default : System.Web.UI.Page
         DataTable _Dt = new DataTable();
 
         MySQLDriverCS.MySQLParameter[] _myParams = null;
-        int _SelectedNo = Convert.ToInt32(Request.QueryString["photo_category"]);
+        int _SelectedNo;
+        int.TryParse(Request.QueryString["photo_category"], out _SelectedNo);
 
         try
         {
@@ -204,7 +205,7 @@ public partial class _Default : System.Web.UI.Page
 
         try
         {
-            _Sql = "select photo_no from photos order by photo_no desc limit 1";
+            _Sql = "select count(*) from photos";
 
             _Conn = new MySQLDriverCS.MySQLConnection();
             _Conn.ConnectionString = MyGlobals.GloConnStr;
@@ -240,7 +241,7 @@ public partial class _Default : System.Web.UI.Page
 
         try
         {
-            _Sql = "select category_no from category order by category_no desc limit 1";
+            _Sql = "select count(*) from category";
 
             _Conn = new MySQLDriverCS.MySQLConnection();
             _Conn.ConnectionString = MyGlobals.GloConnStr;

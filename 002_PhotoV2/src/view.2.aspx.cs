@@ -76,19 +76,20 @@ public partial class view : System.Web.UI.Page
 
             MySqlCommand cmd = new MySqlCommand(query, con);
             cmd.Parameters.AddWithValue("@code", Request.QueryString["code"]);
-            MySqlDataReader sdr = cmd.ExecuteReader();
-
-            while (sdr.Read())
+            using (MySqlDataReader sdr = cmd.ExecuteReader(CommandBehavior.CloseConnection))
             {
+                while (sdr.Read())
+                {
 
-                lbl_cat.Text = Server.HtmlEncode(Convert.ToString(sdr["category"]));
-                lbl_image.Text = Server.HtmlEncode(Convert.ToString(sdr["name"]));
-                lbl_date.Text = Server.HtmlEncode(Convert.ToString(sdr["date"]));
-                lbl_rtc.Text = Server.HtmlEncode(Convert.ToString(sdr["no_comments"]));
-                lbl_text.Text = Server.HtmlEncode(Convert.ToString(sdr["suggestion_area"]));
-                lbl_rate.Text = Server.HtmlEncode(Convert.ToString(sdr["rating"]));
-                
-                qsno.Text = Convert.ToString(sdr["suggestion_id"]);
+                    lbl_cat.Text = Server.HtmlEncode(Convert.ToString(sdr["category"]));
+                    lbl_image.Text = Server.HtmlEncode(Convert.ToString(sdr["name"]));
+                    lbl_date.Text = Server.HtmlEncode(Convert.ToString(sdr["date"]));
+                    lbl_rtc.Text = Server.HtmlEncode(Convert.ToString(sdr["no_comments"]));
+                    lbl_text.Text = Server.HtmlEncode(Convert.ToString(sdr["suggestion_area"]));
+                    lbl_rate.Text = Server.HtmlEncode(Convert.ToString(sdr["rating"]));
+
+                    qsno.Text = Convert.ToString(sdr["suggestion_id"]);
+                }
             }
 
 

@@ -78,13 +78,13 @@ public partial class view : System.Web.UI.Page
             while (dr.Read())
             {
                
-                lbl_image.Text = "<img src=Photos/" + dr["photo_url"] + " width=245 height=245 border=0 />";
-                lbl_text.Text = dr["photo_text"].ToString();
-                Label1.Text = dr["photo_user"].ToString();
-                Label3.Text = "<b>" + dr["photo_title"] + "</b>";
+                lbl_image.Text = "<img src=\"Photos/" + HttpUtility.HtmlEncode(Convert.ToString(dr["photo_url"])) + "\" width=245 height=245 border=0 />";
+                lbl_text.Text = HttpUtility.HtmlEncode(Convert.ToString(dr["photo_text"])).Replace("&lt;br&gt;", "<br>");
+                Label1.Text = HttpUtility.HtmlEncode(Convert.ToString(dr["photo_user"]));
+                Label3.Text = "<b>" + HttpUtility.HtmlEncode(Convert.ToString(dr["photo_title"])) + "</b>";
 
-                Label4.Text = "<a href=default.aspx?photo_category="+ dr["category_no"]+">"+dr["category_name"]+"</a>";
-                Label5.Text = dr["photo_date"].ToString();
+                Label4.Text = "<a href=default.aspx?photo_category="+ dr["category_no"]+">"+HttpUtility.HtmlEncode(Convert.ToString(dr["category_name"]))+"</a>";
+                Label5.Text = HttpUtility.HtmlEncode(Convert.ToString(dr["photo_date"]));
                 Label2.Text = dr["photo_click"].ToString();
                 qsno.Text = dr["photo_no"].ToString();
                 
@@ -290,7 +290,7 @@ public partial class view : System.Web.UI.Page
         MySQLCommand objCommand = null;
         try
         {
-            cmdText = "select photo_no from photos order by photo_no desc limit 1";
+            cmdText = "select count(*) from photos";
            
 
             objConnection = new MySQLConnection();
@@ -328,7 +328,7 @@ public partial class view : System.Web.UI.Page
         MySQLCommand objCommand = null;
         try
         {
-            cmdText = "select category_no from category order by category_no desc limit 1";
+            cmdText = "select count(*) from category";
           
 
             objConnection = new MySQLConnection();
@@ -383,7 +383,7 @@ public partial class view : System.Web.UI.Page
             dr = objCommand.ExecuteReaderEx();
            
             while (dr.Read())
-            lbl_date.Text = "En son resim " + dr["photo_date"] + " tarihinde "+ dr["photo_user"] + " tarafından gönderilmiştir !";
+            lbl_date.Text = "En son resim " + HttpUtility.HtmlEncode(Convert.ToString(dr["photo_date"])) + " tarihinde "+ HttpUtility.HtmlEncode(Convert.ToString(dr["photo_user"])) + " tarafından gönderilmiştir !";
 
         }
         catch
@@ -422,7 +422,7 @@ public partial class view : System.Web.UI.Page
             dr = objCommand.ExecuteReaderEx();
 
             while (dr.Read())
-                lbl_photo_view.Text = "En çok izlenen resim " + dr["photo_click"] + " izlenme sayısı ile <a href=view.aspx?photo=" + dr["photo_no"] + ">" + dr["photo_title"] + "</a> başlıklı resim olmuştur !";
+                lbl_photo_view.Text = "En çok izlenen resim " + dr["photo_click"] + " izlenme sayısı ile <a href=view.aspx?photo=" + dr["photo_no"] + ">" + HttpUtility.HtmlEncode(Convert.ToString(dr["photo_title"])) + "</a> başlıklı resim olmuştur !";
 
 
         }
@@ -455,7 +455,8 @@ public partial class view : System.Web.UI.Page
         try
         {
 
-            if (keyExist(photo_number))
+            int rate;
+            if (keyExist(photo_number) || !int.TryParse(vote, out rate) || rate < 1 || rate > 100)
             {
                 Response.Redirect("view.aspx?photo="+photo_number);
             }
