@@ -52,7 +52,9 @@ public class CategoryTests
         Assert.Equal("Bir Uc Iki", await Order(site, "down", "Uc"));
         Assert.Equal("Bir Iki Uc", await Order(site, "down", "Uc"));
 
+        var iki = No("Iki");
         Assert.Equal("Bir Uc", await Order(site, "delete", "Iki"));
+        await site.Get("admin/all_categories.aspx?action=delete&no=" + iki + "&key=" + Regex.Match(site.Html, "key=(\\w+)").Groups[1].Value);
         Assert.Equal("Uc Bir", await Order(site, "up", "Uc"));
         var menu = await new Site().Get("default.aspx");
         Assert.True(menu.IndexOf(">Uc</a>") < menu.IndexOf(">Bir</a>"));

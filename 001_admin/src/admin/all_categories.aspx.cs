@@ -533,7 +533,10 @@ public partial class admin_all_categories : System.Web.UI.Page
             MyComm.CommandText = MyQuery;
             MyComm.Parameters.AddRange(MyP);
             int sayi = Convert.ToInt32(MyComm.ExecuteScalar());
-
+            if (sayi == 0)
+            {
+                Response.Redirect("all_categories.aspx");
+            }
 
 
 
