@@ -18,7 +18,7 @@ public partial class _Default : System.Web.UI.Page
 
         //photo_stats
         stats_photo();
-        stats_cateogry();
+        stats_category();
         stats_date();
         stats_photo_view();
 
@@ -230,7 +230,7 @@ public partial class _Default : System.Web.UI.Page
         }
     }
 
-    protected void stats_cateogry()
+    protected void stats_category()
     {
         string _Sql = null;
         MySQLDriverCS.MySQLConnection _Conn = null;

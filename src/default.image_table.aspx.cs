@@ -30,7 +30,7 @@ public partial class _Default : System.Web.UI.Page
             Response.Redirect(url);
         }
     }
-    public void readCookie(string cook)
+    public void writeCookie(string cook)
     {
         string mySession = cook;
         HttpCookie mySessionCookie = new HttpCookie("cookieID");

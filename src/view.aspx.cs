@@ -36,7 +36,7 @@ public partial class view : System.Web.UI.Page
         gv_menu.DataBind();
 
         stats_photo();
-        stats_cateogry();
+        stats_category();
         stats_date();
         stats_photo_view();
     }
@@ -320,7 +320,7 @@ public partial class view : System.Web.UI.Page
 
         }
     }
-    protected void stats_cateogry()
+    protected void stats_category()
     {
         string cmdText = null;
        

@@ -45,11 +45,11 @@ public partial class view : System.Web.UI.Page
 
             Label label3 = row.FindControl("link") as Label;
 
-            string iss = gv_menu.DataKeys[row.RowIndex].Value.ToString();
+            string code = gv_menu.DataKeys[row.RowIndex].Value.ToString();
 
-            string link_name = GridViewBind.category(iss);
+            string link_name = GridViewBind.category(code);
 
-            string link = "<a href='view.aspx?code=" + Server.UrlEncode(iss) + "&cate=" + Server.UrlEncode(link_name) + "'>" + label3.Text + "</a>";
+            string link = "<a href='view.aspx?code=" + Server.UrlEncode(code) + "&cate=" + Server.UrlEncode(link_name) + "'>" + label3.Text + "</a>";
             label3.Text = link;
 
 
@@ -100,18 +100,18 @@ public partial class view : System.Web.UI.Page
     }
 
 
-    public String abc
+    public String Category
     {
         get { return lbl_cat.Text; }
 
     }
-    public String cba
+    public String Date
     {
         get { return lbl_date.Text; }
 
     }
 
-    public String kk
+    public String ImageName
     {
         get { return lbl_image.Text; }
 
@@ -119,18 +119,18 @@ public partial class view : System.Web.UI.Page
 
 
 
-    public String gg
+    public String Comments
     {
         get { return lbl_rtc.Text; }
 
     }
 
-    public String aa
+    public String Suggestion
     {
         get { return lbl_text.Text; }
     }
 
-    public String p
+    public String Rating
     {
         get { return lbl_rate.Text; }
 

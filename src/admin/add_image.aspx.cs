@@ -42,7 +42,7 @@ public class admin_add_image : System.Web.UI.Page
         MySQLCommand cmd = null;
         MySQLParameter[] prms = null;
 
-        Admins bp = (Admins)Session["Admins"];
+        Admins admins = (Admins)Session["Admins"];
 
         string zaman;
         string dosyaadi;
@@ -80,7 +80,7 @@ public class admin_add_image : System.Web.UI.Page
                     prms[3].Value = DateTime.Now.ToString();
 
                     prms[4] = new MySQLParameter("@prmphoto_user", DbType.String);
-                    prms[4].Value = bp.yonetici_adi;
+                    prms[4].Value = admins.yonetici_adi;
 
                     prms[5] = new MySQLParameter("@prmid", DbType.Int32);
                     prms[5].Value = DropDownList1.SelectedItem.Value;

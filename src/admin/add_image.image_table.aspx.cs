@@ -16,7 +16,7 @@ public partial class admin_add_image : System.Web.UI.Page
     string cmdString;
     MySqlCommand MyCommand;
     MySqlDataReader MyReader;
-    string kytannero;
+    string imageId;
     string imageResizeFolder = "Width125/";
     string imageRealSizeFolder = "";
     string categoryFolder;
@@ -78,14 +78,14 @@ public partial class admin_add_image : System.Web.UI.Page
             MyConnection.Open();
             reader = MyCommand.ExecuteReader();
             reader.Read();
-            kytannero = reader[4].ToString();
+            imageId = reader[4].ToString();
             MyConnection.Close();
 
             MyConnection = new MySqlConnection(ConfigurationManager.ConnectionStrings["connSrv"].ConnectionString);
             cmdString = "update image set img_name=@img_name where iid=@iid";
             MyCommand = new MySqlCommand(cmdString, MyConnection);
             MyCommand.Parameters.AddWithValue("@img_name", imagename);
-            MyCommand.Parameters.AddWithValue("@iid", kytannero);
+            MyCommand.Parameters.AddWithValue("@iid", imageId);
             MyConnection.Open();
             MyCommand.ExecuteNonQuery();
             MyConnection.Close();

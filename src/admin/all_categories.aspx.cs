@@ -85,9 +85,9 @@ public partial class admin_all_categories : System.Web.UI.Page
         MySQLCommand MyComm = null;
         MySQLParameter[] MyP = null;
 
-        string query_cast = null;
-        MySQLConnection conn_cast = null;
-        MySQLCommand comm_cast = null; 
+        string query_max = null;
+        MySQLConnection conn_max = null;
+        MySQLCommand comm_max = null; 
 
         string query_cat = null;
         MySQLConnection conn_cat = null;
@@ -113,15 +113,15 @@ public partial class admin_all_categories : System.Web.UI.Page
         MySQLParameter[] prm_degisen = null;
         try
         { 
-            query_cast = "select category_sorting from category order by category_sorting desc limit 1";
-            conn_cast = new MySQLConnection();
-            conn_cast.ConnectionString = MyGlobals.GloConnStr;
-            conn_cast.Open();
-            comm_cast = new MySQLCommand();
-            comm_cast.Connection = conn_cast;
-            comm_cast.CommandType = CommandType.Text;
-            comm_cast.CommandText = query_cast;
-            int MAX_SIRA = Convert.ToInt32(comm_cast.ExecuteScalar());
+            query_max = "select category_sorting from category order by category_sorting desc limit 1";
+            conn_max = new MySQLConnection();
+            conn_max.ConnectionString = MyGlobals.GloConnStr;
+            conn_max.Open();
+            comm_max = new MySQLCommand();
+            comm_max.Connection = conn_max;
+            comm_max.CommandType = CommandType.Text;
+            comm_max.CommandText = query_max;
+            int MAX_SIRA = Convert.ToInt32(comm_max.ExecuteScalar());
 
             query_cat = "select category_sorting from category where category_no = @prmno";
             prm_cat = new MySQLParameter[1];
@@ -264,13 +264,13 @@ public partial class admin_all_categories : System.Web.UI.Page
                 comm_degisen.Dispose();
             }
 
-            if (conn_cast != null && conn_cast.State == System.Data.ConnectionState.Open)
+            if (conn_max != null && conn_max.State == System.Data.ConnectionState.Open)
             {
-                conn_cast.Dispose();
+                conn_max.Dispose();
             }
-            if (comm_cast != null)
+            if (comm_max != null)
             {
-                comm_cast.Dispose();
+                comm_max.Dispose();
             }
 
 
@@ -293,9 +293,9 @@ public partial class admin_all_categories : System.Web.UI.Page
         MySQLParameter[] MyP = null;
 
 
-        string query_cast = null;
-        MySQLConnection conn_cast = null;
-        MySQLCommand comm_cast = null;
+        string query_max = null;
+        MySQLConnection conn_max = null;
+        MySQLCommand comm_max = null;
 
         string query_cat = null;
         MySQLConnection conn_cat = null;
@@ -324,15 +324,15 @@ public partial class admin_all_categories : System.Web.UI.Page
 
         try
         {
-            query_cast = "select category_sorting from category order by category_sorting desc limit 1";
-            conn_cast = new MySQLConnection();
-            conn_cast.ConnectionString = MyGlobals.GloConnStr;
-            conn_cast.Open();
-            comm_cast = new MySQLCommand();
-            comm_cast.Connection = conn_cast;
-            comm_cast.CommandType = CommandType.Text;
-            comm_cast.CommandText = query_cast;
-            int MAX_SIRA = Convert.ToInt32(comm_cast.ExecuteScalar());
+            query_max = "select category_sorting from category order by category_sorting desc limit 1";
+            conn_max = new MySQLConnection();
+            conn_max.ConnectionString = MyGlobals.GloConnStr;
+            conn_max.Open();
+            comm_max = new MySQLCommand();
+            comm_max.Connection = conn_max;
+            comm_max.CommandType = CommandType.Text;
+            comm_max.CommandText = query_max;
+            int MAX_SIRA = Convert.ToInt32(comm_max.ExecuteScalar());
 
             query_cat = "select category_sorting from category where category_no = @prmno";
             prm_cat = new MySQLParameter[1];
@@ -477,13 +477,13 @@ public partial class admin_all_categories : System.Web.UI.Page
                 comm_degisen.Dispose();
             }
 
-            if (conn_cast != null && conn_cast.State == System.Data.ConnectionState.Open)
+            if (conn_max != null && conn_max.State == System.Data.ConnectionState.Open)
             {
-                conn_cast.Dispose();
+                conn_max.Dispose();
             }
-            if (comm_cast != null)
+            if (comm_max != null)
             {
-                comm_cast.Dispose();
+                comm_max.Dispose();
             }
 
 

@@ -57,12 +57,12 @@ public partial class admin_edit_image : System.Web.UI.Page
 
             while (dr.Read())
             {
-                string degisken = dr["category_no"].ToString();
+                string category_no = dr["category_no"].ToString();
                 TextBox1.Text = dr["photo_title"].ToString();
                 TextBox2.Text = dr["photo_text"].ToString();
                 TextBox2.Text = TextBox2.Text.Replace("<br>", "\n");
                 lbl_image.Text = "<img src=\"../Photos/" + HttpUtility.HtmlEncode(dr["photo_url"].ToString()) + "\" width=245 height=245 border=0 />";
-                if (degisken != "" || degisken != null)
+                if (category_no != "" || category_no != null)
                 {
                     DropDownList1.SelectedValue = dr["category_no"].ToString();
                 }

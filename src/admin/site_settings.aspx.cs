@@ -79,10 +79,10 @@ public partial class admin_site_settings : System.Web.UI.Page
         MySQLParameter[] parameters = null;
         MySQLCommand comm = null;
 
-        string realname;
-        string shahmeri;
-        realname = DateTime.Now.Second + "_" + DateTime.Now.Minute + "_" + DateTime.Now.Hour + "_" + DateTime.Today.Day + "_" + DateTime.Today.Month + "_" + DateTime.Today.Year + "_";
-        shahmeri = "RALLEREX_NET_" + FormsAuthentication.HashPasswordForStoringInConfigFile(realname, "md5");
+        string zaman;
+        string dosyaadi;
+        zaman = DateTime.Now.Second + "_" + DateTime.Now.Minute + "_" + DateTime.Now.Hour + "_" + DateTime.Today.Day + "_" + DateTime.Today.Month + "_" + DateTime.Today.Year + "_";
+        dosyaadi = "RALLEREX_NET_" + FormsAuthentication.HashPasswordForStoringInConfigFile(zaman, "md5");
 
         try
         {
@@ -91,7 +91,7 @@ public partial class admin_site_settings : System.Web.UI.Page
             {
                 if (IsImageUpload())
                 {
-                    FileUpload1.SaveAs(Server.MapPath("../images/") + shahmeri + FileUpload1.FileName);
+                    FileUpload1.SaveAs(Server.MapPath("../images/") + dosyaadi + FileUpload1.FileName);
                 }
 
             }
@@ -109,7 +109,7 @@ public partial class admin_site_settings : System.Web.UI.Page
             {
                 if (IsImageUpload())
                 {
-                    parameters[2].Value = shahmeri + FileUpload1.FileName;
+                    parameters[2].Value = dosyaadi + FileUpload1.FileName;
                 }
             }
             else
