@@ -32,9 +32,8 @@ public partial class _Default : System.Web.UI.Page
     }
     public void writeCookie(string cook)
     {
-        string mySession = cook;
         HttpCookie mySessionCookie = new HttpCookie("cookieID");
-        mySessionCookie.Values.Add("KatId", mySession);
+        mySessionCookie.Values.Add("KatId", cook);
         mySessionCookie.Expires = DateTime.Now.AddMinutes(15);
         Response.Cookies.Add(mySessionCookie);
 	

@@ -499,8 +499,7 @@ public partial class view : System.Web.UI.Page
 
 
                     myCookie.Values.Add(photo_number, photo_number);
-                    DateTime dtExpiry = System.DateTime.Now.AddDays(365);
-                    Response.Cookies[photo_number].Expires = dtExpiry;
+                    Response.Cookies[photo_number].Expires = System.DateTime.Now.AddDays(365);
 
                     Response.Redirect("view.aspx?photo=" + photo_number);
 

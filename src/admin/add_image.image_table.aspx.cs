@@ -107,15 +107,15 @@ public partial class admin_add_image : System.Web.UI.Page
             int NewHeight;
             if (imgOriginal.Width > imgOriginal.Height)
             {
-                racio = (double)imgOriginal.Height / (double)imgOriginal.Width;
-                NewHeight = (int)((double)ResizeTo * racio);
+                racio = (double)imgOriginal.Height / imgOriginal.Width;
+                NewHeight = (int)(ResizeTo * racio);
                 NewWidth = ResizeTo;
 
             }
             else
             {
-                racio = (double)imgOriginal.Width / (double)imgOriginal.Height;
-                NewWidth = (int)((double)ResizeTo * racio);
+                racio = (double)imgOriginal.Width / imgOriginal.Height;
+                NewWidth = (int)(ResizeTo * racio);
                 NewHeight = ResizeTo;
             }
             imgOriginal.Dispose();

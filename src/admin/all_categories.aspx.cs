@@ -94,8 +94,7 @@ public partial class admin_all_categories : System.Web.UI.Page
         MySQLCommand comm_cat = null;
         MySQLParameter[] prm_cat = null;
 
-        string MyStr = Request.QueryString["no"].ToString();
-        int i = Convert.ToInt32(MyStr);
+        int i = Convert.ToInt32(Request.QueryString["no"].ToString());
 
         string query_etkilenen_sirano = null;
         MySQLConnection conn_etkilenen_sirano = null;
@@ -302,8 +301,7 @@ public partial class admin_all_categories : System.Web.UI.Page
         MySQLCommand comm_cat = null;
         MySQLParameter[] prm_cat = null;
 
-        string MyStr = Request.QueryString["no"].ToString();
-        int i = Convert.ToInt32(MyStr);
+        int i = Convert.ToInt32(Request.QueryString["no"].ToString());
 
  
         string query_etkilenen_sirano = null;

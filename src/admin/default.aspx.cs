@@ -16,8 +16,7 @@ public partial class admin_Default : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        Admins admins = new Admins();
-        admins = AdminUtils.getadmins(TextBox1.Text, TextBox2.Text);
+        Admins admins = AdminUtils.getadmins(TextBox1.Text, TextBox2.Text);
 
         if (TextBox1.Text == "" || TextBox2.Text == "")
         {
