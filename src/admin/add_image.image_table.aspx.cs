@@ -102,20 +102,20 @@ public partial class admin_add_image : System.Web.UI.Page
 
             //calculation new size
             System.Drawing.Image imgOriginal = System.Drawing.Image.FromFile(serverPath + imageRealSizeFolder + imagename);
-            double racio;
+            double ratio;
             int NewWidth;
             int NewHeight;
             if (imgOriginal.Width > imgOriginal.Height)
             {
-                racio = (double)imgOriginal.Height / imgOriginal.Width;
-                NewHeight = (int)(ResizeTo * racio);
+                ratio = (double)imgOriginal.Height / imgOriginal.Width;
+                NewHeight = (int)(ResizeTo * ratio);
                 NewWidth = ResizeTo;
 
             }
             else
             {
-                racio = (double)imgOriginal.Width / imgOriginal.Height;
-                NewWidth = (int)(ResizeTo * racio);
+                ratio = (double)imgOriginal.Width / imgOriginal.Height;
+                NewWidth = (int)(ResizeTo * ratio);
                 NewHeight = ResizeTo;
             }
             imgOriginal.Dispose();
